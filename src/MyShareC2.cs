@@ -20,7 +20,7 @@ public class MyShareC2 : MonoBehaviour {
     {
     }
 
-    public virtual void GetTokenResultHandler(ResponseState state, PlatformType type, System.Collections.Hashtable credential, System.Collections.Hashtable error)
+    public virtual void GetTokenResultHandler(ResponseState state, PlatformType type, Hashtable credential, Hashtable error)
     {
     }
 }
