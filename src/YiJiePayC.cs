@@ -37,7 +37,7 @@ public class YiJiePayC : MonoBehaviour
     [DllImport("sfunityoffline", EntryPoint = "getUserId")]
     private static extern void getUserId(IntPtr context);
 
-    private string str = "show result";
+    private string resultText = "show result";
     private long id;
 
     void Awake()
@@ -126,11 +126,11 @@ public class YiJiePayC : MonoBehaviour
                 coPayTest(flag);
                     if (flag == 1)
                     {
-                        str = "isPaid =  TRUE";
+                        resultText = "isPaid =  TRUE";
                     }
                     else
                     {
-                        str = "isPaid =  FALSE";
+                        resultText = "isPaid =  FALSE";
                     }
             }
         }
@@ -167,11 +167,11 @@ public class YiJiePayC : MonoBehaviour
                 coMusicEnabled(flag);
                 if (flag == 1)
                 {
-                    str = "isMusicEnabled =  TRUE";
+                    resultText = "isMusicEnabled =  TRUE";
                 }
                 else
                 {
-                    str = "isMusicEnabled =  FALSE";
+                    resultText = "isMusicEnabled =  FALSE";
                 }
             }
         }
@@ -182,11 +182,11 @@ public class YiJiePayC : MonoBehaviour
     }
 
     /// <summary>
-    /// Called with the purchase result string. The last result is kept in str.
+    /// Called with the purchase result string. The last result is kept in resultText.
     /// </summary>
     public virtual void PayResult(string result)
     {
         Debug.Log("------------PayResult="+result);
-        str = "pay result = " + result;
+        resultText = "pay result = " + result;
     }
 }
